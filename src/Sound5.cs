@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Stops the clip at start. Setting the static hit plays it once.
+/// </summary>
+[System.Serializable]
+public class Sound5 : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static bool hit = new bool();
+	
+	public virtual void Start()
+	{
+		audio.Stop();
+	}
+	
+	public virtual void Update()
+	{
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hit, true))
+		{
+			audio.Play();
+			hit = false;
+		}
+	}
+}
