@@ -1,9 +1,7 @@
+// Stand-in for the AdMob plugin's banner, an ad service that is not rebuilt: it shows no ad and
+// only reports what it was asked for.
 using System;
 
-/// <summary>
-/// Stand-in for the AdMob plugin's banner, an ad service that is not rebuilt: it shows no ad and
-/// only reports what it was asked for.
-/// </summary>
 public static class AdBannerObserver
 {
 	public static void Initialize(string publisherId, string testDevice, float refreshRate)

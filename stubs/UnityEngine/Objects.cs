@@ -3,6 +3,7 @@
 // Engine.cs runs the loop.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -17,16 +18,14 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var source = (GameObject) original;
-			var copy = new GameObject(source.name + "(Clone)", false);
-			copy.components.Clear();
-			foreach (var component in source.components)
+			var copy = new GameObject(source.name + "(Clone)");
+			foreach (var component in source.components.Skip(1))
 			{
 				var clone = component.Copy();
 				clone.gameObject = copy;
 				copy.components.Add(clone);
 			}
 			copy.transform.position = position;
-			Engine.scene.Add(copy);
 			return copy;
 		}
 
@@ -42,15 +41,11 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 
 		/// <summary>A new object with a Transform at the origin, in the running scene.</summary>
-		public GameObject(string name) : this(name, true)
-		{
-		}
-
-		internal GameObject(string name, bool inScene)
+		public GameObject(string name)
 		{
 			this.name = name;
 			AddComponent<Transform>();
-			if (inScene) Engine.scene.Add(this);
+			Engine.scene.Add(this);
 		}
 
 		public Transform transform => (Transform) components[0];
