@@ -51,17 +51,19 @@ namespace UnityEngine
 			if (down || up) Input.mousePosition = mouse;
 			buttons.Clear();
 			var scripts = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-			foreach (var script in scripts.Where(started.Add).ToList()) Call(script, "Start");
+			foreach (var script in scripts.Where(started.Add)) Call(script, "Start");
 			foreach (var script in scripts) Call(script, "Update");
 			var boxes = Boxes().ToList();
 			var now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
-					if (boxes[i].Overlaps(boxes[j]) && now.Add((boxes[i], boxes[j])) && !touching.Contains((boxes[i], boxes[j])))
-					{
-						Collide(boxes[i].gameObject, boxes[j]);
-						Collide(boxes[j].gameObject, boxes[i]);
-					}
+				{
+					if (!boxes[i].Overlaps(boxes[j])) continue;
+					now.Add((boxes[i], boxes[j]));
+					if (touching.Contains((boxes[i], boxes[j]))) continue;
+					Collide(boxes[i].gameObject, boxes[j]);
+					Collide(boxes[j].gameObject, boxes[i]);
+				}
 			touching = now;
 			foreach (var script in scripts) Call(script, "OnGUI");
 			scene.RemoveAll(destroyed.Contains);
@@ -71,7 +73,7 @@ namespace UnityEngine
 
 		static void Collide(GameObject target, Collider other)
 		{
-			foreach (var script in target.components.OfType<MonoBehaviour>().ToList()) Call(script, "OnCollisionEnter", new Collision { collider = other });
+			foreach (var script in target.components.OfType<MonoBehaviour>()) Call(script, "OnCollisionEnter", new Collision { collider = other });
 		}
 
 		static void Call(MonoBehaviour script, string method, params object[] arguments)
