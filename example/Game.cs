@@ -180,10 +180,7 @@ public static class Game
 			Console.WriteLine("no object named " + target);
 			return false;
 		}
-		var camera = Camera.main;
-		var offset = found.transform.position;
-		point.x = ((offset.x - camera.transform.position.x) / (camera.orthographicSize * Screen.width / Screen.height) + 1) / 2 * Screen.width;
-		point.y = ((offset.y - camera.transform.position.y) / camera.orthographicSize + 1) / 2 * Screen.height;
+		point = Camera.main.WorldToScreenPoint(found.transform.position);
 		if (point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height) return true;
 		Console.WriteLine(target + " is off the screen");
 		return false;

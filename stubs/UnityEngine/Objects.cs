@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): a plain host that lets the scripts in src/ run, with
-// only the members that they call and that the start needs to build a scene. It draws nothing;
+// only the members that they call and that the start needs to build a scene and aim a tap. It draws nothing;
 // Engine.cs runs the loop.
 using System;
 using System.Collections.Generic;
@@ -166,6 +166,14 @@ namespace UnityEngine
 			at.x += (point.x / Screen.width * 2 - 1) * orthographicSize * Screen.width / Screen.height;
 			at.y += (point.y / Screen.height * 2 - 1) * orthographicSize;
 			return new Ray { origin = at };
+		}
+
+		/// <summary>The inverse of ScreenPointToRay: where on the screen a world point is shown.</summary>
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			var at = transform.position;
+			return new Vector3(((position.x - at.x) / (orthographicSize * Screen.width / Screen.height) + 1) / 2 * Screen.width,
+				((position.y - at.y) / orthographicSize + 1) / 2 * Screen.height, 0);
 		}
 	}
 
