@@ -103,7 +103,6 @@ public class Player : MonoBehaviour
         // trap3 for 0.1 s, then trap1 and stop.
         if (animatie == (bool)dw)
         {
-            this.timer2 -= Time.deltaTime;
             // State 3 marks a finished kick. It is cleared to 0 at the top so the next kick starts
             // in the same frame it is triggered.
             if (state == 3)

@@ -56,8 +56,11 @@ public class JobTests : Play
 		var materials = Find("Dudebeen").renderer;
 		Do("press Plane");
 		Assert.Equal(-9.5f, At("DudeTrap").x);
-		var seen = Enumerable.Range(0, 8).Select(_ => { Do("wait"); return materials.material.name; }).Distinct();
-		Assert.Equal(new[] { "trap2", "trap3", "trap1" }, seen);
+		var seen = Enumerable.Range(0, 12).Select(_ => { Do("wait"); return materials.material.name; }).ToList();
+		Assert.Equal(new[] { "trap2", "trap3", "trap1" }, seen.Distinct());
+		// trap2 for 0.05 s and trap3 for 0.1 s, at 60 frames a second
+		Assert.Equal(3, seen.Count(name => name == "trap2"));
+		Assert.True(seen.Count(name => name == "trap3") >= 6);
 		Assert.Equal(-12.3f, At("DudeTrap").x);
 	}
 
