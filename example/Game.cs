@@ -196,8 +196,11 @@ public static class Game
 			Console.WriteLine(shown.name + " at " + Place(shown.transform.position) + ", " + shown.renderer.material?.name + (text != null ? " \"" + text.text + "\"" : ""));
 		}
 		foreach (var (position, text) in Engine.buttons)
-			Console.WriteLine("button \"" + text + "\" at " + Number(position.x + position.width / 2) + " " + Number(Screen.height - position.y - position.height / 2));
+			Console.WriteLine("button \"" + text + "\" at " + Centre(position));
 	}
+
+	/// <summary>The screen point at a GUI button's centre, in pixels from the bottom left, as a tap takes it.</summary>
+	public static string Centre(Rect position) => Number(position.x + position.width / 2) + " " + Number(Screen.height - position.y - position.height / 2);
 
 	static string Place(Vector3 at) => Number(at.x) + ", " + Number(at.y) + ", " + Number(at.z);
 

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -68,7 +67,7 @@ public abstract class Play
 	protected static void TapButton()
 	{
 		var (position, _) = Assert.Single(Engine.buttons);
-		Do(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", position.x + position.width / 2, Screen.height - position.y - position.height / 2));
+		Do("tap " + Game.Centre(position));
 	}
 
 	/// <summary>From the menu into Level1: Start, then the first flag.</summary>
