@@ -132,10 +132,9 @@ public class Player : MonoBehaviour
         // moves it to -9.5, giving a short forward lunge.
         if (!(this.timer >= 0))
         {
-            float  a = -12.3f;
-            Vector3 b = this.transform.position;
-            var  ccv = b.x = a;
-            var  cbg = this.transform.position = b;
+            Vector3 position = this.transform.position;
+            position.x = -12.3f;
+            this.transform.position = position;
         }
         if (Input.GetMouseButtonDown(0))
         {
@@ -146,10 +145,9 @@ public class Player : MonoBehaviour
                 // timer2 at 0.01 s so the first frame change comes almost at once.
                 if (hit.transform.name == "Plane")
                 {
-                    float  c = -9.5f;
-                    Vector3 d = this.transform.position;
-                    var  cde = d.x = c;
-                    var  cef = this.transform.position = d;
+                    Vector3 position = this.transform.position;
+                    position.x = -9.5f;
+                    this.transform.position = position;
                     animatie = true;
                     this.timer = 0.1f;
                     this.timer2 = 0.01f;
@@ -193,19 +191,16 @@ public class Player : MonoBehaviour
                         // Hidden pause buttons go to z 10 and shown ones to z -5. Moving them is
                         // what keeps them from being hit or seen, since hiding the renderer alone
                         // does not stop raycasts.
-                        int  g = 10;
-                        Vector3 h = resumeknop.transform.position;
-                        var  cij = h.z = g;
-                        var  cjk = resumeknop.transform.position = h;
-                        int  i = 10;
-                        Vector3 j = quitknop.transform.position;
-                        var  ckl = j.z = i;
-                        var  cmn = quitknop.transform.position = j;
+                        Vector3 resumePosition = resumeknop.transform.position;
+                        resumePosition.z = 10;
+                        resumeknop.transform.position = resumePosition;
+                        Vector3 quitPosition = quitknop.transform.position;
+                        quitPosition.z = 10;
+                        quitknop.transform.position = quitPosition;
                         quitknop.renderer.enabled = false;
-                        int  k = 10;
-                        Vector3 l = geluidknop.transform.position;
-                        var  cno = l.z = k;
-                        var  cpq = geluidknop.transform.position = l;
+                        Vector3 geluidPosition = geluidknop.transform.position;
+                        geluidPosition.z = 10;
+                        geluidknop.transform.position = geluidPosition;
                         geluidknop.renderer.enabled = false;
                         pause = 2;
                         if (PlayerPrefs.GetInt("geluidaan") == 0) Sound3.hit = true;
@@ -215,19 +210,16 @@ public class Player : MonoBehaviour
                         Time.timeScale = 0;
                         paused = true;
                         resumeknop.renderer.enabled = true;
-                        int  m = -5;
-                        Vector3 n = resumeknop.transform.position;
-                        var  cqr = n.z = m;
-                        var  crs = resumeknop.transform.position = n;
-                        int  o = -5;
-                        Vector3 p = quitknop.transform.position;
-                        var  cst = p.z = o;
-                        var  ctu = quitknop.transform.position = p;
+                        Vector3 resumePosition = resumeknop.transform.position;
+                        resumePosition.z = -5;
+                        resumeknop.transform.position = resumePosition;
+                        Vector3 quitPosition = quitknop.transform.position;
+                        quitPosition.z = -5;
+                        quitknop.transform.position = quitPosition;
                         quitknop.renderer.enabled = true;
-                        int  q = -5;
-                        Vector3 r = geluidknop.transform.position;
-                        var  cuv = r.z = q;
-                        var  cvw = geluidknop.transform.position = r;
+                        Vector3 geluidPosition = geluidknop.transform.position;
+                        geluidPosition.z = -5;
+                        geluidknop.transform.position = geluidPosition;
                         geluidknop.renderer.enabled = true;
                         pause = 1;
                         if (PlayerPrefs.GetInt("geluidaan") == 0) Sound2.hit = true;
@@ -273,19 +265,16 @@ public class Player : MonoBehaviour
                     Time.timeScale = 1;
                     paused = false;
                     resumeknop.renderer.enabled = false;
-                    int  s = 10;
-                    Vector3 t = resumeknop.transform.position;
-                    var  cwx = t.z = s;
-                    var  cxy = resumeknop.transform.position = t;
-                    int  u = 10;
-                    Vector3 v = quitknop.transform.position;
-                    var  cyz = v.z = u;
-                    var  czaa = quitknop.transform.position = v;
+                    Vector3 resumePosition = resumeknop.transform.position;
+                    resumePosition.z = 10;
+                    resumeknop.transform.position = resumePosition;
+                    Vector3 quitPosition = quitknop.transform.position;
+                    quitPosition.z = 10;
+                    quitknop.transform.position = quitPosition;
                     quitknop.renderer.enabled = false;
-                    int  w = 10;
-                    Vector3 x = geluidknop.transform.position;
-                    var  cabb = x.z = w;
-                    var  cbcc = geluidknop.transform.position = x;
+                    Vector3 geluidPosition = geluidknop.transform.position;
+                    geluidPosition.z = 10;
+                    geluidknop.transform.position = geluidPosition;
                     geluidknop.renderer.enabled = false;
                     pause = 0;
                     if (PlayerPrefs.GetInt("geluidaan") == 0) Sound3.hit = true;
@@ -303,21 +292,18 @@ public class Player : MonoBehaviour
                 // are brought forward to z -5.
                 if (hit.transform.name == "Skip")
                 {
-                    int  y = 0;
-                    Vector3 z = skipknop.transform.position;
-                    var  cdde = z.z = y;
-                    var  cede = skipknop.transform.position = z;
+                    Vector3 skipPosition = skipknop.transform.position;
+                    skipPosition.z = 0;
+                    skipknop.transform.position = skipPosition;
                     skipknop.renderer.enabled = false;
                     Score.GUIEnabled = false;
-                    int  aa = -5;
-                    Vector3 ab = restartknop.transform.position;
-                    var  cfgg = ab.z = aa;
-                    var  cghh = restartknop.transform.position = ab;
+                    Vector3 restartPosition = restartknop.transform.position;
+                    restartPosition.z = -5;
+                    restartknop.transform.position = restartPosition;
                     restartknop.renderer.enabled = true;
-                    int  bb = -5;
-                    Vector3 cb = quitknop.transform.position;
-                    var  chii = cb.z = bb;
-                    var  cijj = quitknop.transform.position = cb;
+                    Vector3 quitPosition = quitknop.transform.position;
+                    quitPosition.z = -5;
+                    quitknop.transform.position = quitPosition;
                     quitknop.renderer.enabled = true;
                 }
             }
