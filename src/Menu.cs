@@ -154,20 +154,17 @@ public class Menu : MonoBehaviour
                     startButton.renderer.enabled = false;
                     // Disabling the renderer does not stop raycasts. The buttons are also moved up
                     // to y 30, 35 and 40 so taps cannot reach them while hidden.
-                    int  a = 30;
-                    Vector3 b = startButton.transform.position;
-                    var  ccv = b.y = a;
-                    var  cbg = startButton.transform.position = b;
+                    Vector3 startPosition = startButton.transform.position;
+                    startPosition.y = 30;
+                    startButton.transform.position = startPosition;
                     hsButton.renderer.enabled = false;
-                    int  c = 35;
-                    Vector3 d = hsButton.transform.position;
-                    var  cde = d.y = c;
-                    var  cef = hsButton.transform.position = d;
+                    Vector3 hsPosition = hsButton.transform.position;
+                    hsPosition.y = 35;
+                    hsButton.transform.position = hsPosition;
                     quitButton.renderer.enabled = false;
-                    int  e = 40;
-                    Vector3 f = quitButton.transform.position;
-                    var  cfg = f.y = e;
-                    var  chi = quitButton.transform.position = f;
+                    Vector3 quitPosition = quitButton.transform.position;
+                    quitPosition.y = 40;
+                    quitButton.transform.position = quitPosition;
                     // From here on a tap on any vlag object starts the game through country().
                     countryselect = true;
                 }
@@ -180,25 +177,21 @@ public class Menu : MonoBehaviour
                 if (hit.transform.name == "HighScore" && hsPressed == (bool)cv)
                 {
                     startButton.renderer.enabled = false;
-                    int  g = 30;
-                    Vector3 h = startButton.transform.position;
-                    var  cij = h.y = g;
-                    var  cjk = startButton.transform.position = h;
+                    Vector3 startPosition = startButton.transform.position;
+                    startPosition.y = 30;
+                    startButton.transform.position = startPosition;
                     hsButton.renderer.enabled = false;
-                    int  i = 35;
-                    Vector3 j = hsButton.transform.position;
-                    var  ckl = j.y = i;
-                    var  cmn = hsButton.transform.position = j;
+                    Vector3 hsPosition = hsButton.transform.position;
+                    hsPosition.y = 35;
+                    hsButton.transform.position = hsPosition;
                     quitButton.renderer.enabled = false;
-                    int  k = 40;
-                    Vector3 l = quitButton.transform.position;
-                    var  cno = l.y = k;
-                    var  cpq = quitButton.transform.position = l;
+                    Vector3 quitPosition = quitButton.transform.position;
+                    quitPosition.y = 40;
+                    quitButton.transform.position = quitPosition;
                     backButton.renderer.enabled = true;
-                    float  m = -2.5f;
-                    Vector3 n = backButton.transform.position;
-                    var  cqr = n.y = m;
-                    var  crs = backButton.transform.position = n;
+                    Vector3 backPosition = backButton.transform.position;
+                    backPosition.y = -2.5f;
+                    backButton.transform.position = backPosition;
                     name1.renderer.enabled = true;
                     name2.renderer.enabled = true;
                     name3.renderer.enabled = true;
@@ -210,26 +203,22 @@ public class Menu : MonoBehaviour
                 if (hit.transform.name == "Back" && backPressed == (bool)cv)
                 {
                     startButton.renderer.enabled = true;
-                    int  o = 7;
-                    Vector3 p = startButton.transform.position;
-                    var  cst = p.y = o;
-                    var  ctu = startButton.transform.position = p;
+                    Vector3 startPosition = startButton.transform.position;
+                    startPosition.y = 7;
+                    startButton.transform.position = startPosition;
                     hsButton.renderer.enabled = true;
-                    int  q = 4;
-                    Vector3 r = hsButton.transform.position;
-                    var  cuv = r.y = q;
-                    var  cvw = hsButton.transform.position = r;
+                    Vector3 hsPosition = hsButton.transform.position;
+                    hsPosition.y = 4;
+                    hsButton.transform.position = hsPosition;
                     quitButton.renderer.enabled = true;
-                    int  s = 1;
-                    Vector3 t = quitButton.transform.position;
-                    var  cwx = t.y = s;
-                    var  cxy = quitButton.transform.position = t;
+                    Vector3 quitPosition = quitButton.transform.position;
+                    quitPosition.y = 1;
+                    quitButton.transform.position = quitPosition;
                     backButton.renderer.enabled = false;
                     // Back is moved out to y 30 so it cannot be hit while the menu is showing.
-                    int  u = 30;
-                    Vector3 v = backButton.transform.position;
-                    var  cyz = v.y = u;
-                    var  czaa = backButton.transform.position = v;
+                    Vector3 backPosition = backButton.transform.position;
+                    backPosition.y = 30;
+                    backButton.transform.position = backPosition;
                     name1.renderer.enabled = false;
                     name2.renderer.enabled = false;
                     name3.renderer.enabled = false;
