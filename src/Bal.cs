@@ -24,7 +24,6 @@ public class Bal : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool nul = true;
 		if(!Player.paused)
 		{
 			
@@ -103,7 +102,7 @@ public class Bal : MonoBehaviour
 			
 			// Once any ball sets gameover, every ball freezes with move 5; the miss flag makes the
 			// sound play once per ball.
-			if(Score.gameover == nul)
+			if(Score.gameover)
 			{
 				move = 5;
 				if(PlayerPrefs.GetInt("geluidaan") == 0)

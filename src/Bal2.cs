@@ -16,7 +16,6 @@ public class Bal2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool nul = true;
 		if(!Player.paused)
 		{
 			
@@ -93,7 +92,7 @@ public class Bal2 : MonoBehaviour
 			}
 			
 			// After game over each ball stops with move 5 and plays the miss sound once.
-			if(Score.gameover == nul)
+			if(Score.gameover)
 			{
 				move = 5;
 				if(PlayerPrefs.GetInt("geluidaan") == 0)

@@ -84,8 +84,6 @@ public class Menu : MonoBehaviour
 
     public virtual void  Update()
     {
-        // Constant true that the pressed flags are compared against.
-        bool cv = true;
         if (Input.GetMouseButtonDown(0))
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -132,7 +130,7 @@ public class Menu : MonoBehaviour
             {
                 // Opens the flag picker. The sixteen flags and the heading are shown and the three
                 // menu buttons are hidden.
-                if (hit.transform.name == "Start" && startPressed == (bool)cv)
+                if (hit.transform.name == "Start" && startPressed)
                 {
                     vlag1.renderer.enabled = true;
                     vlag2.renderer.enabled = true;
@@ -168,13 +166,13 @@ public class Menu : MonoBehaviour
                     // From here on a tap on any vlag object starts the game through country().
                     countryselect = true;
                 }
-                if (hit.transform.name == "Quit" && quitPressed == (bool)cv)
+                if (hit.transform.name == "Quit" && quitPressed)
                 {
                     Application.Quit();
                 }
                 // High score view: the menu buttons are moved off, Back is brought to y -2.5 and
                 // the five rank texts are shown.
-                if (hit.transform.name == "HighScore" && hsPressed == (bool)cv)
+                if (hit.transform.name == "HighScore" && hsPressed)
                 {
                     startButton.renderer.enabled = false;
                     Vector3 startPosition = startButton.transform.position;
@@ -200,7 +198,7 @@ public class Menu : MonoBehaviour
                 }
                 // Puts the menu back at its layout heights of y 7, 4 and 1. Back and the rank
                 // texts are hidden again.
-                if (hit.transform.name == "Back" && backPressed == (bool)cv)
+                if (hit.transform.name == "Back" && backPressed)
                 {
                     startButton.renderer.enabled = true;
                     Vector3 startPosition = startButton.transform.position;
@@ -252,8 +250,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public virtual void  country()
     {
-        bool  cv = true;
-        if (countryselect == (bool)cv)
+        if (countryselect)
         {
             if (hit.transform.name == "vlag1")
             {

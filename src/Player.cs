@@ -94,14 +94,13 @@ public class Player : MonoBehaviour
 
     public virtual void  Update()
     {
-        bool dw = true;
         // Both timers run on scaled time, so they freeze while paused (timeScale 0).
         this.timer -= Time.deltaTime;
         this.timer2 -= Time.deltaTime;
         // Kick animation, one step per frame. States are tested from 3 down to 0 so a state set in
         // this frame is not advanced again until the next frame. Sequence: trap2 for 0.05 s, then
         // trap3 for 0.1 s, then trap1 and stop.
-        if (animatie == (bool)dw)
+        if (animatie)
         {
             // State 3 marks a finished kick. It is cleared to 0 at the top so the next kick starts
             // in the same frame it is triggered.
@@ -260,7 +259,7 @@ public class Player : MonoBehaviour
             if (Physics.Raycast(ray, out hit))
             {
                 // Same effect as a second Pause tap, except pause goes straight to 0.
-                if (hit.transform.name == "Resume" && resumePressed == (bool)dw)
+                if (hit.transform.name == "Resume" && resumePressed)
                 {
                     Time.timeScale = 1;
                     paused = false;
@@ -279,11 +278,11 @@ public class Player : MonoBehaviour
                     pause = 0;
                     if (PlayerPrefs.GetInt("geluidaan") == 0) Sound3.hit = true;
                 }
-                if (hit.transform.name == "Restart" && restartPressed == (bool)dw)
+                if (hit.transform.name == "Restart" && restartPressed)
                 {
                     Application.LoadLevel("Level1");
                 }
-                if (hit.transform.name == "Quit" && quitPressed == (bool)dw)
+                if (hit.transform.name == "Quit" && quitPressed)
                 {
                     Application.LoadLevel("Menu");
                 }

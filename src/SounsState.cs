@@ -22,13 +22,12 @@ public class SounsState : MonoBehaviour
 
     public virtual void Update()
     {
-        Boolean a = true;
         if (state > 10)
         {
             state = 0;
         }
 
-        if (hit == a)
+        if (hit)
         {
             state = state + 1;
             state2 = state2 + 1;
@@ -55,7 +54,7 @@ public class SounsState : MonoBehaviour
                             state = 0;
                         }
 
-                        if (once == a)
+                        if (once)
                         {
                             // Restarting at 1 puts the next sound 9 hits later, at hit 10. By then
                             // state2 is past 5, so this first set is drawn from only once.
@@ -76,7 +75,7 @@ public class SounsState : MonoBehaviour
                             state = 0;
                         }
 
-                        if (once == a)
+                        if (once)
                         {
                             state = 1;
                             once = false;
@@ -95,7 +94,7 @@ public class SounsState : MonoBehaviour
                             state = 0;
                         }
 
-                        if (once == a)
+                        if (once)
                         {
                             state = 1;
                             once = false;
