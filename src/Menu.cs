@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Main menu controller. Buttons act on release, not on press. A press only arms a button and shows
@@ -75,11 +74,11 @@ public class Menu : MonoBehaviour
         }
         // Rank prefixes are fixed. The text meshes read the slots in order Score1..Score5, so slot
         // 1 is shown as the top rank.
-        name1.text = RuntimeServices.op_Addition("1. ", PlayerPrefs.GetString("Score1"));
-        name2.text = RuntimeServices.op_Addition("2. ", PlayerPrefs.GetString("Score2"));
-        name3.text = RuntimeServices.op_Addition("3. ", PlayerPrefs.GetString("Score3"));
-        name4.text = RuntimeServices.op_Addition("4. ", PlayerPrefs.GetString("Score4"));
-        name5.text = RuntimeServices.op_Addition("5. ", PlayerPrefs.GetString("Score5"));
+        name1.text = "1. " + PlayerPrefs.GetString("Score1");
+        name2.text = "2. " + PlayerPrefs.GetString("Score2");
+        name3.text = "3. " + PlayerPrefs.GetString("Score3");
+        name4.text = "4. " + PlayerPrefs.GetString("Score4");
+        name5.text = "5. " + PlayerPrefs.GetString("Score5");
     }
 
     public virtual void  Update()

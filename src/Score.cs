@@ -41,14 +41,14 @@ public class Score : MonoBehaviour
 	{
 		// Other code sets scorecheck to 1 and it is cleared here, so at most one point is added
 		// per frame however often it was set.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(scorecheck, 1))
+		if (scorecheck == 1)
 		{
 			score++;
-			scoreText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score ", score);
+			scoreText.text = "Score " + score;
 			scorecheck = 0;
 		}
 		// once keeps GameOver to a single run per instance while gameover stays true.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(gameover, true) && !once)
+		if (gameover && !once)
 		{
 			GameOver();
 			once = true;
@@ -67,9 +67,9 @@ public class Score : MonoBehaviour
 			quit.renderer.enabled = true;
 		}
 		player.transform.position = new Vector3(player.transform.position.x, player.transform.position.y, 10);
-		currentScoreText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Score ", score);
+		currentScoreText.text = "Score " + score;
 		currentScoreText.renderer.enabled = true;
-		highScoreText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best ", PlayerPrefs.GetInt("Score1I"));
+		highScoreText.text = "Best " + PlayerPrefs.GetInt("Score1I");
 		highScoreText.renderer.enabled = true;
 		// A tie with a slot ranks below it, since each upper bound uses <=. Missing keys read as
 		// 0, so on an empty table any positive score places 1st.
@@ -97,7 +97,7 @@ public class Score : MonoBehaviour
 		{
 			place.text = "1st";
 			place.renderer.enabled = true;
-			highScoreText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best ", score);
+			highScoreText.text = "Best " + score;
 		}
 		if (score > PlayerPrefs.GetInt("Score5I"))
 		{
@@ -136,7 +136,7 @@ public class Score : MonoBehaviour
 		if (score > PlayerPrefs.GetInt("Score5I") && score <= PlayerPrefs.GetInt("Score4I"))
 		{
 			// Entries are stored as the name, three spaces, then the score.
-			PlayerPrefs.SetString("Score5", Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(hs1Text, "   "), score));
+			PlayerPrefs.SetString("Score5", hs1Text + "   " + score);
 			PlayerPrefs.SetInt("Score5I", score);
 			place.text = "5th";
 			place.renderer.enabled = true;
@@ -144,7 +144,7 @@ public class Score : MonoBehaviour
 		if (score > PlayerPrefs.GetInt("Score4I") && score <= PlayerPrefs.GetInt("Score3I"))
 		{
 			PlayerPrefs.SetString("Score5", PlayerPrefs.GetString("Score4"));
-			PlayerPrefs.SetString("Score4", Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(hs1Text, "   "), score));
+			PlayerPrefs.SetString("Score4", hs1Text + "   " + score);
 			PlayerPrefs.SetInt("Score5I", PlayerPrefs.GetInt("Score4I"));
 			PlayerPrefs.SetInt("Score4I", score);
 			place.text = "4th";
@@ -154,7 +154,7 @@ public class Score : MonoBehaviour
 		{
 			PlayerPrefs.SetString("Score5", PlayerPrefs.GetString("Score4"));
 			PlayerPrefs.SetString("Score4", PlayerPrefs.GetString("Score3"));
-			PlayerPrefs.SetString("Score3", Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(hs1Text, "   "), score));
+			PlayerPrefs.SetString("Score3", hs1Text + "   " + score);
 			PlayerPrefs.SetInt("Score5I", PlayerPrefs.GetInt("Score4I"));
 			PlayerPrefs.SetInt("Score4I", PlayerPrefs.GetInt("Score3I"));
 			PlayerPrefs.SetInt("Score3I", score);
@@ -166,7 +166,7 @@ public class Score : MonoBehaviour
 			PlayerPrefs.SetString("Score5", PlayerPrefs.GetString("Score4"));
 			PlayerPrefs.SetString("Score4", PlayerPrefs.GetString("Score3"));
 			PlayerPrefs.SetString("Score3", PlayerPrefs.GetString("Score2"));
-			PlayerPrefs.SetString("Score2", Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(hs1Text, "   "), score));
+			PlayerPrefs.SetString("Score2", hs1Text + "   " + score);
 			PlayerPrefs.SetInt("Score5I", PlayerPrefs.GetInt("Score4I"));
 			PlayerPrefs.SetInt("Score4I", PlayerPrefs.GetInt("Score3I"));
 			PlayerPrefs.SetInt("Score3I", PlayerPrefs.GetInt("Score2I"));
@@ -180,7 +180,7 @@ public class Score : MonoBehaviour
 			PlayerPrefs.SetString("Score4", PlayerPrefs.GetString("Score3"));
 			PlayerPrefs.SetString("Score3", PlayerPrefs.GetString("Score2"));
 			PlayerPrefs.SetString("Score2", PlayerPrefs.GetString("Score1"));
-			PlayerPrefs.SetString("Score1", Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(hs1Text, "   "), score));
+			PlayerPrefs.SetString("Score1", hs1Text + "   " + score);
 			PlayerPrefs.SetInt("Score5I", PlayerPrefs.GetInt("Score4I"));
 			PlayerPrefs.SetInt("Score4I", PlayerPrefs.GetInt("Score3I"));
 			PlayerPrefs.SetInt("Score3I", PlayerPrefs.GetInt("Score2I"));
@@ -188,7 +188,7 @@ public class Score : MonoBehaviour
 			PlayerPrefs.SetInt("Score1I", score);
 			place.text = "1st";
 			place.renderer.enabled = true;
-			highScoreText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best ", score);
+			highScoreText.text = "Best " + score;
 		}
 		// Clearing GUIEnabled stops OnGUI from calling this again while the keyboard still reports
 		// done.

@@ -15,7 +15,7 @@ public class Sound11 : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hit, true))
+		if (hit)
 		{
 			audio.Play();
 			hit = false;

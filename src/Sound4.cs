@@ -15,12 +15,12 @@ public class Sound4 : MonoBehaviour
 	{
 		// Plays when geluidaan is 0 or missing and stops when it is 1. once allows a single action
 		// until it is set true again.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("geluidaan"), 0) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(once, true))
+		if (PlayerPrefs.GetInt("geluidaan") == 0 && once)
 		{
 			audio.Play();
 			once = false;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("geluidaan"), 1) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(once, true))
+		if (PlayerPrefs.GetInt("geluidaan") == 1 && once)
 		{
 			audio.Stop();
 			once = false;

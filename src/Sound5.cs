@@ -16,7 +16,7 @@ public class Sound5 : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hit, true))
+		if (hit)
 		{
 			audio.Play();
 			hit = false;
