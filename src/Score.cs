@@ -11,13 +11,13 @@ public class Score : MonoBehaviour
 	public string hs1Text = "Enter name";
 	private TouchScreenKeyboard keyboard;
 	[System.NonSerialized]
-	public static bool GUIEnabled = new bool();
+	public static bool GUIEnabled;
 	public TextMesh scoreText;
 	public int score = 0;
 	[System.NonSerialized]
-	public static int scorecheck = new int();
+	public static int scorecheck;
 	[System.NonSerialized]
-	public static bool gameover = new bool();
+	public static bool gameover;
 	public GameObject restartknop;
 	public GameObject quit;
 	public GameObject player;
@@ -25,7 +25,7 @@ public class Score : MonoBehaviour
 	public TextMesh highScoreText;
 	public TextMesh place;
 	public TextMesh currentScoreText;
-	public bool once = new bool();
+	public bool once;
 	
 	public virtual void Start()
 	{
@@ -112,9 +112,8 @@ public class Score : MonoBehaviour
 	{
 		if (GUIEnabled)
 		{
-			// Integer division truncates before the casts, so 1920x1080 gives Rect(640, 37, 640,
-			// 120).
-			if (GUI.Button(new Rect((float) (Screen.width / 3), (float) (Screen.height / 29), (float) (Screen.width / 3), (float) (Screen.height / 9)), hs1Text))
+			// Integer division truncates, so 1920x1080 gives Rect(640, 37, 640, 120).
+			if (GUI.Button(new Rect(Screen.width / 3, Screen.height / 29, Screen.width / 3, Screen.height / 9), hs1Text))
 				keyboard = TouchScreenKeyboard.Open(hs1Text, TouchScreenKeyboardType.URL);
 			// Copying the keyboard text on each pass makes the button show what is being typed.
 			if (keyboard != null)

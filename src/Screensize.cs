@@ -34,7 +34,7 @@ public class Screensize : MonoBehaviour
 		}
 		else if (!(Screen.width > (Screen.height * 1.67f)))
 		{
-			mainCamera.orthographicSize = (float) 10.6;
+			mainCamera.orthographicSize = 10.6f;
 			mainCamera.transform.position = new Vector3(mainCamera.transform.position.x, -0.4f, mainCamera.transform.position.z);
 			score.transform.position = new Vector3(score.transform.position.x, 10, score.transform.position.z);
 			pause.transform.position = new Vector3(pause.transform.position.x, 8.7f, pause.transform.position.z);
@@ -42,7 +42,7 @@ public class Screensize : MonoBehaviour
 		}
 		else if (!(Screen.width > (Screen.height * 1.71f)))
 		{
-			mainCamera.orthographicSize = (float) 10.4;
+			mainCamera.orthographicSize = 10.4f;
 			mainCamera.transform.position = new Vector3(mainCamera.transform.position.x, -0.6f, mainCamera.transform.position.z);
 			score.transform.position = new Vector3(score.transform.position.x, 9.6f, score.transform.position.z);
 			pause.transform.position = new Vector3(pause.transform.position.x, 8.3f, pause.transform.position.z);
@@ -50,7 +50,7 @@ public class Screensize : MonoBehaviour
 		}
 		else if (!(Screen.width < (Screen.height * 1.73f)))
 		{
-			mainCamera.orthographicSize = (float) 10;
+			mainCamera.orthographicSize = 10;
 			// The view's top edge is camera y plus size, here 9, so the score at 8.9 sits just
 			// below it.
 			mainCamera.transform.position = new Vector3(mainCamera.transform.position.x, -1, mainCamera.transform.position.z);

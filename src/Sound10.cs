@@ -7,7 +7,7 @@ using UnityEngine;
 public class Sound10 : MonoBehaviour
 {
 	[System.NonSerialized]
-	public static bool hit = new bool();
+	public static bool hit;
 	
 	public virtual void Start()
 	{
