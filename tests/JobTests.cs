@@ -6,7 +6,7 @@ using Xunit;
 public class JobTests : Play
 {
 	[Fact]
-	public void J1_HighScoreTableOpensWithTheSeededEntriesAndBackCloses()
+	public void HighScoreTableOpensWithTheSeededEntriesAndBackCloses()
 	{
 		Load("Menu");
 		Do("tap HighScore");
@@ -25,7 +25,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J2_AFlagChosenAfterStartDressesTheDudeInLevel1()
+	public void AFlagChosenAfterStartDressesTheDudeInLevel1()
 	{
 		Load("Menu");
 		Do("tap vlag5");
@@ -42,7 +42,7 @@ public class JobTests : Play
 	[Theory]
 	[InlineData("tap Quit")]
 	[InlineData("key escape")]
-	public void J3_QuitOrEscapeEndsTheProgram(string command)
+	public void QuitOrEscapeEndsTheProgram(string command)
 	{
 		Load("Menu");
 		Do(command);
@@ -50,7 +50,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J4_ATapKicksWithTheTrapAnimationAndTheTrapComesBack()
+	public void ATapKicksWithTheTrapAnimationAndTheTrapComesBack()
 	{
 		Load("Level1");
 		var materials = Find("Dudebeen").renderer;
@@ -65,7 +65,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J5_BallsFallInWavesUntilGameOver()
+	public void BallsFallInWavesUntilGameOver()
 	{
 		Load("Level1");
 		var first = Assert.Single(Balls());
@@ -82,7 +82,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J6_AKickedBallScoresAndAMissedOneEndsTheGame()
+	public void AKickedBallScoresAndAMissedOneEndsTheGame()
 	{
 		StartGame();
 		ScoreFirstBall();
@@ -100,7 +100,7 @@ public class JobTests : Play
 	[Theory]
 	[InlineData("Pause")]
 	[InlineData("Resume")]
-	public void J7_PauseStopsTimeAndShowsTheMenuUntilResumed(string back)
+	public void PauseStopsTimeAndShowsTheMenuUntilResumed(string back)
 	{
 		Load("Level1");
 		Do("tap Pause");
@@ -120,7 +120,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J8_TheSoundSwitchStopsMusicAndEffectsAndHoldsIntoTheMenu()
+	public void TheSoundSwitchStopsMusicAndEffectsAndHoldsIntoTheMenu()
 	{
 		Load("Level1");
 		Do("tap Pause", "tap Geluid", "wait");
@@ -139,7 +139,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J9_RestartPlaysAnewAndQuitGoesToTheMenu()
+	public void RestartPlaysAnewAndQuitGoesToTheMenu()
 	{
 		Load("Level1");
 		Do("wait 60");
@@ -153,7 +153,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J10_ATableScoreTakesANameIntoTheMenusTable()
+	public void ATableScoreTakesANameIntoTheMenusTable()
 	{
 		StartGame();
 		ScoreFirstBall();
@@ -173,7 +173,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J11_SkipClosesTheNameEntryWithoutSaving()
+	public void SkipClosesTheNameEntryWithoutSaving()
 	{
 		StartGame();
 		ScoreFirstBall();
@@ -186,7 +186,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J12_TheFirstAndEveryTenthScoredBallGetCommentary()
+	public void TheFirstAndEveryTenthScoredBallGetCommentary()
 	{
 		StartGame();
 		ScoreFirstBall();
@@ -204,7 +204,7 @@ public class JobTests : Play
 	[InlineData("1024x768", "camera at 0, 0, -10, size 12", "Score at 0, 12, -5", "Pause at 14, 10.85, -5")]
 	[InlineData("800x480", "camera at 0, -0.4, -10, size 10.6", "Score at 0, 10, -5", "Pause at 14, 8.7, -5")]
 	[InlineData("1920x1080", "camera at 0, -1, -10, size 10", "Score at 0, 8.9, -5", "Pause at 14, 7.6, -5")]
-	public void J13_TheCameraAndTopRowFitTheScreen(string screen, string camera, string score, string pause)
+	public void TheCameraAndTopRowFitTheScreen(string screen, string camera, string score, string pause)
 	{
 		System.Console.SetIn(new System.IO.StringReader("tap Start\ntap vlag1\ntap Pause\nshow\n"));
 		Game.Main(new[] { "--screen", screen });
@@ -216,7 +216,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J14_TheBackgroundDriftsLeftAndWraps()
+	public void TheBackgroundDriftsLeftAndWraps()
 	{
 		Load("Level1");
 		var background = Find("Achtergrond").transform;
@@ -229,7 +229,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J15_TheBannerStandInReportsItsSettings()
+	public void TheBannerStandInReportsItsSettings()
 	{
 		Load("Menu");
 		Assert.Contains("ad banner: YOUR_ADMOB_AD_UNIT_ID, test device test_device_code_here, every 30 s", Said);
